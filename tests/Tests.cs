@@ -72,7 +72,7 @@ public class Tests
 		Assert.Equal("lose", Last().Text);
 		Run(Lines.Replace("Standard", "Cursor").Replace("= 1", "= 2"));
 		for (int i = 0; i < 2; i++) {
-			Send(maze, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 25, 0));
+			Send(maze, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 50, 0));
 			Assert.Equal(3, maze.at.X);
 		}
 	}
