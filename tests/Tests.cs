@@ -32,7 +32,7 @@ public class Tests
 
 	static void Press(Form maze, string path) {
 		foreach (char c in path) {
-			Send(maze, "OnKeyDown", new KeyEventArgs((Keys)(37 + "LURD".IndexOf(c))));
+			Send(maze, "OnKeyDown", new KeyEventArgs(Keys.Left + "LURD".IndexOf(c)));
 		}
 	}
 
